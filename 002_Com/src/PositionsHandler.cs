@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class PositionsHandler : MonoBehaviour
+{
+    
+    void Start()
+    {
+
+    }
+
+  
+    void Update()
+    {
+
+    }
+}
