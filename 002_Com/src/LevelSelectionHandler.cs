@@ -30,6 +30,7 @@ public class LevelSelectionHandler : MonoBehaviour
 
     public void Start()
     {
+        AssignAllProperties();
         CheckLocks();
     }
 
