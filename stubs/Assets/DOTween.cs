@@ -8,23 +8,15 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
+    // Linear is what the game sets; OutQuad is the default.
     public enum Ease
     {
-        Unset,
         Linear,
-        InSine,
-        OutSine,
-        InOutSine,
-        InQuad,
         OutQuad,
-        InOutQuad,
     }
 
     public enum RotateMode
     {
-        Fast,
-        FastBeyond360,
-        WorldAxisAdd,
         LocalAxisAdd,
     }
 
@@ -136,68 +128,23 @@ namespace DG.Tweening
         {
             if (t <= 0f) return 0f;
             if (t >= 1f) return 1f;
-            switch (ease)
-            {
-            case Ease.Linear:
-                return t;
-            case Ease.InSine:
-                return 1f - (float)Math.Cos(t * Math.PI / 2);
-            case Ease.OutSine:
-                return (float)Math.Sin(t * Math.PI / 2);
-            case Ease.InOutSine:
-                return (float)(0.5 - 0.5 * Math.Cos(t * Math.PI));
-            case Ease.InQuad:
-                return t * t;
-            case Ease.InOutQuad:
-                return t < 0.5f ? 2f * t * t : -1f + (4f - 2f * t) * t;
-            default:
-                return t * (2f - t);
-            }
+            return ease == Ease.Linear ? t : t * (2f - t);
         }
     }
 
     public static class ShortcutExtensions
     {
-        // Rotates to endValue (Fast, FastBeyond360) or adds endValue to the rotation, about the
-        // object's own axes (LocalAxisAdd) or the world's (WorldAxisAdd), over duration seconds.
-        // The adding modes add again on every loop.
-        public static Tween DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+        // Adds endValue to the rotation about the object's own axes over duration seconds, and
+        // again on every loop.
+        public static Tween DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
         {
             float applied = 0f;
-            bool begun = false;
-            Vector3 startEuler = Vector3.zero;
-            Vector3 change = endValue;
             return new Tween(target, duration, (loop, e) =>
             {
-                if (mode == RotateMode.LocalAxisAdd || mode == RotateMode.WorldAxisAdd)
-                {
-                    float total = loop + e;
-                    Quaternion step = Quaternion.Euler(endValue * (total - applied));
-                    applied = total;
-                    if (mode == RotateMode.LocalAxisAdd) target.localRotation = target.localRotation * step;
-                    else target.rotation = step * target.rotation;
-                    return;
-                }
-                if (!begun)
-                {
-                    begun = true;
-                    startEuler = target.eulerAngles;
-                    change = endValue - startEuler;
-                    if (mode == RotateMode.Fast)
-                    {
-                        change = new Vector3(Shortest(change.x), Shortest(change.y), Shortest(change.z));
-                    }
-                }
-                target.eulerAngles = startEuler + change * e;
+                float total = loop + e;
+                target.localRotation = target.localRotation * Quaternion.Euler(endValue * (total - applied));
+                applied = total;
             });
-        }
-
-        static float Shortest(float a)
-        {
-            a %= 360f;
-            if (a > 180f) a -= 360f;
-            if (a < -180f) a += 360f;
-            return a;
         }
     }
 

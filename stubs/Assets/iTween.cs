@@ -10,17 +10,11 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    // linear and spring are used by the game; the others are common curves.
+    // The curves the game uses.
     public enum EaseType
     {
         linear,
         spring,
-        easeInQuad,
-        easeOutQuad,
-        easeInOutQuad,
-        easeInSine,
-        easeOutSine,
-        easeInOutSine,
     }
 
     enum Kind { Value, Move, ScaleFrom, ShakePosition, ShakeScale }
@@ -57,11 +51,6 @@ public class iTween : MonoBehaviour
     public static Hashtable Hash(params object[] args)
     {
         Hashtable table = new Hashtable(args.Length / 2);
-        if (args.Length % 2 != 0)
-        {
-            Debug.LogError("iTween : Hash needs an even number of arguments (key, value pairs)");
-            return table;
-        }
         for (int i = 0; i < args.Length; i += 2)
         {
             table[args[i]] = args[i + 1];
@@ -72,11 +61,6 @@ public class iTween : MonoBehaviour
     public static void ValueTo(GameObject target, Hashtable args)
     {
         Hashtable h = Clean(args);
-        if (!target || !h.ContainsKey("from") || !h.ContainsKey("to"))
-        {
-            Debug.LogError("iTween : ValueTo needs a target, \"from\" and \"to\"");
-            return;
-        }
         iTween tween = Launch(target, h, Kind.Value);
         tween.fromValue = System.Convert.ToSingle(h["from"]);
         tween.toValue = System.Convert.ToSingle(h["to"]);
@@ -87,35 +71,14 @@ public class iTween : MonoBehaviour
     public static void MoveTo(GameObject target, Hashtable args)
     {
         Hashtable h = Clean(args);
-        if (!target)
-        {
-            Debug.LogError("iTween : MoveTo needs a target");
-            return;
-        }
-        if (h.ContainsKey("path"))
-        {
-            Vector3[] nodes = h["path"] as Vector3[];
-            if (nodes == null || nodes.Length == 0)
-            {
-                Debug.LogError("iTween : MoveTo was given an empty path");
-                return;
-            }
-            iTween pathTween = Launch(target, h, Kind.Move);
-            pathTween.path = nodes;
-            return;
-        }
         iTween tween = Launch(target, h, Kind.Move);
+        tween.path = h["path"] as Vector3[];
         tween.ReadAxes(h);
     }
 
     public static void ScaleFrom(GameObject target, Hashtable args)
     {
         Hashtable h = Clean(args);
-        if (!target)
-        {
-            Debug.LogError("iTween : ScaleFrom needs a target");
-            return;
-        }
         iTween tween = Launch(target, h, Kind.ScaleFrom);
         // The object takes the given scale at once and grows back to the scale it had.
         tween.endVector = target.transform.localScale;
@@ -162,11 +125,6 @@ public class iTween : MonoBehaviour
     static void Shake(GameObject target, Hashtable args, Kind kind)
     {
         Hashtable h = Clean(args);
-        if (!target)
-        {
-            Debug.LogError("iTween : " + kind + " needs a target");
-            return;
-        }
         iTween tween = Launch(target, h, kind);
         if (h.ContainsKey("amount"))
         {
@@ -385,18 +343,6 @@ public class iTween : MonoBehaviour
         case EaseType.spring:
             // Overshoots a little and settles on 1.
             return 1f - (float)(Math.Cos(t * Math.PI * 2.5) * Math.Exp(-6.0 * t));
-        case EaseType.easeInQuad:
-            return t * t;
-        case EaseType.easeOutQuad:
-            return t * (2f - t);
-        case EaseType.easeInOutQuad:
-            return t < 0.5f ? 2f * t * t : -1f + (4f - 2f * t) * t;
-        case EaseType.easeInSine:
-            return 1f - (float)Math.Cos(t * Math.PI / 2);
-        case EaseType.easeOutSine:
-            return (float)Math.Sin(t * Math.PI / 2);
-        case EaseType.easeInOutSine:
-            return (float)(0.5 - 0.5 * Math.Cos(t * Math.PI));
         default:
             return t;
         }
