@@ -1,15 +1,13 @@
 // Stand-in for the Unity Ads network script: one normal (skippable) video and one rewarded video.
-// As that network does, it loads both itself when it starts and loads again after each show;
-// showing uses the loaded video up. A rewarded video that is shown runs to its end and reports
-// the reward to MyAdsManager.
+// As that network does, it loads both itself when it starts and again after each show.
 using UnityEngine;
 
 public class AdsInit_UnityVideo : MonoBehaviour
 {
     public static AdsInit_UnityVideo myScript;
 
-    bool normalVideoLoaded;
-    bool rewardVideoLoaded;
+    readonly AdSlot normalVideo = new AdSlot("UNITY ADS : Normal Video", false);
+    readonly AdSlot rewardVideo = new AdSlot("UNITY ADS : Reward Video", true);
 
     void Awake()
     {
@@ -18,61 +16,24 @@ public class AdsInit_UnityVideo : MonoBehaviour
 
     void Start()
     {
-        LoadNormalVideo();
-        LoadRewardVideo();
+        normalVideo.Load();
+        rewardVideo.Load();
     }
 
-    void LoadNormalVideo()
-    {
-        normalVideoLoaded = true;
-        Debug.Log("UNITY ADS : Normal Video Loaded");
-    }
-
-    void LoadRewardVideo()
-    {
-        rewardVideoLoaded = true;
-        Debug.Log("UNITY ADS : Reward Video Loaded");
-    }
-
-    public bool IsNormalVideoReady()
-    {
-        Debug.Log("UNITY ADS : IsNormalVideoReady : " + normalVideoLoaded);
-        return normalVideoLoaded;
-    }
+    public bool IsNormalVideoReady() { return normalVideo.Ready; }
+    public bool IsRewardVideoReady() { return rewardVideo.Ready; }
 
     public bool ShowNormalVideo()
     {
-        if (!normalVideoLoaded)
-        {
-            Debug.Log("UNITY ADS : Normal Video Not Loaded");
-            return false;
-        }
-        normalVideoLoaded = false;
-        Debug.Log("UNITY ADS : Normal Video shown");
-        LoadNormalVideo();
+        if (!normalVideo.Show()) return false;
+        normalVideo.Load();
         return true;
-    }
-
-    public bool IsRewardVideoReady()
-    {
-        Debug.Log("UNITY ADS : IsRewardVideoReady : " + rewardVideoLoaded);
-        return rewardVideoLoaded;
     }
 
     public bool ShowRewardedVideo()
     {
-        if (!rewardVideoLoaded)
-        {
-            Debug.Log("UNITY ADS : Reward Video Not Loaded");
-            return false;
-        }
-        rewardVideoLoaded = false;
-        Debug.Log("UNITY ADS : Reward Video shown : watched to the end");
-        if (MyAdsManager.myScript)
-        {
-            MyAdsManager.myScript.RewardVideoSuccess();
-        }
-        LoadRewardVideo();
+        if (!rewardVideo.Show()) return false;
+        rewardVideo.Load();
         return true;
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the AdMob ad network script (Google Mobile Ads): interstitials, rewarded videos
-// and banners. A request loads one ad of its kind at once; showing uses it up. A rewarded video
-// that is shown runs to its end and reports the reward to MyAdsManager.
+// and banners. A request loads one ad of its kind at once; showing uses it up.
 using UnityEngine;
 using GoogleMobileAds.Api;
 
@@ -11,65 +10,20 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     // The banner on screen, null when there is none.
     public BannerView bannerView;
 
-    bool interstitialLoaded;
-    bool rewardVideoLoaded;
+    readonly AdSlot interstitial = new AdSlot("ADMOB : Interstitial", false);
+    readonly AdSlot rewardVideo = new AdSlot("ADMOB : Reward Video", true);
 
     void Awake()
     {
         myScript = this;
     }
 
-    public void RequestInterstitial()
-    {
-        interstitialLoaded = true;
-        Debug.Log("ADMOB : Interstitial Requested : Loaded");
-    }
-
-    public bool IsAdmobInterstitialReady()
-    {
-        Debug.Log("ADMOB : IsAdmobInterstitialReady : " + interstitialLoaded);
-        return interstitialLoaded;
-    }
-
-    public bool ShowInterstitial()
-    {
-        if (!interstitialLoaded)
-        {
-            Debug.Log("ADMOB : Interstitial Not Loaded");
-            return false;
-        }
-        interstitialLoaded = false;
-        Debug.Log("ADMOB : Interstitial shown");
-        return true;
-    }
-
-    public void RequestRewardBasedVideo()
-    {
-        rewardVideoLoaded = true;
-        Debug.Log("ADMOB : Reward Video Requested : Loaded");
-    }
-
-    public bool IsRewardVideoReady()
-    {
-        Debug.Log("ADMOB : IsRewardVideoReady : " + rewardVideoLoaded);
-        return rewardVideoLoaded;
-    }
-
-    public bool ShowRewardBasedVideo()
-    {
-        if (!rewardVideoLoaded)
-        {
-            Debug.Log("ADMOB : Reward Video Not Loaded");
-            return false;
-        }
-        rewardVideoLoaded = false;
-        Debug.Log("ADMOB : Reward Video shown : watched to the end");
-        if (MyAdsManager.myScript)
-        {
-            MyAdsManager.myScript.RewardVideoSuccess();
-        }
-        return true;
-    }
+    public void RequestInterstitial() { interstitial.Load(); }
+    public bool IsAdmobInterstitialReady() { return interstitial.Ready; }
+    public bool ShowInterstitial() { return interstitial.Show(); }
+    public void RequestRewardBasedVideo() { rewardVideo.Load(); }
+    public bool IsRewardVideoReady() { return rewardVideo.Ready; }
+    public bool ShowRewardBasedVideo() { return rewardVideo.Show(); }
 
     // Puts a banner of that size at that place on screen, replacing any banner there was.
     public void RequestBanner(AdSize _size, AdPosition _position)
