@@ -134,6 +134,7 @@ public class MenuHandler : MonoBehaviour
 				
 		} else { 
 
+			GameState = GameStates.Garage;
 			StartCoroutine (UIAnimationHandler.Instance.Enable_UIAnimation (1));
 			UpgradeManager.myScript.Upgrade_In ();
 			StaticVariables._iGarageOrMenuLoad = "menu";

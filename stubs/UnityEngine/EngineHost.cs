@@ -21,6 +21,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly Dictionary<(Collider, Collider), bool> contacts = new Dictionary<(Collider, Collider), bool>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<FieldInfo, object> initialStatics = new Dictionary<FieldInfo, object>();
         static string pendingScene;
         static bool building;
         static long sequence;
@@ -89,12 +90,18 @@ namespace UnityEngine
             AudioListener.pause = false;
             Input.Clear();
             Application.Reset();
+            // A type initializer runs once per process (invoking it again does nothing), so each static
+            // field's value after it is kept at the first restart and put back, arrays copied.
             foreach (Assembly a in scripts)
                 foreach (Type t in a.GetTypes().Where(t => !t.IsGenericTypeDefinition))
                 {
+                    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                        if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-                    t.TypeInitializer?.Invoke(null, null);
+                        if (!f.IsLiteral && !f.IsInitOnly)
+                        {
+                            if (!initialStatics.TryGetValue(f, out object v)) initialStatics[f] = v = f.GetValue(null);
+                            f.SetValue(null, v is Array arr ? arr.Clone() : v);
+                        }
                 }
         }
 
