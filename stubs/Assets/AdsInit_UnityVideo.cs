@@ -1,5 +1,5 @@
 // Stand-in for the Unity Ads network script: one normal (skippable) video and one rewarded video.
-// As that network does, it loads both itself when it starts and again after each show.
+// As that network does, it loads both itself when it starts online and again after each show.
 using UnityEngine;
 
 public class AdsInit_UnityVideo : MonoBehaviour
@@ -16,6 +16,8 @@ public class AdsInit_UnityVideo : MonoBehaviour
 
     void Start()
     {
+        // Offline it loads nothing.
+        if (!MyAdsUtils.Is_NetworkAvail()) return;
         normalVideo.Load();
         rewardVideo.Load();
     }
