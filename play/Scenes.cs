@@ -304,6 +304,7 @@ public static class Scenes
 
         var ui = BuildGameCanvas();
         gm.im_ParkingBar = Img("ParkingBar", ui.mg_IngameCanvas, false);
+        gm.im_ParkingBar.fillAmount = 0;
         gm.FuelImage = ui.FuelImage;
         var timer = Obj("Timer").AddComponent<TimerScript>();
         timer.Text_Timer = Label("Text_Timer", ui.mg_IngameCanvas);

@@ -391,8 +391,9 @@ public class InGameUIHandler : MonoBehaviour
             LevelInfo.instance.AIVechicles[i].gameObject.SetActive(false);
         }
         // Making the car kinematic freezes it in place so physics cannot move it behind the result
-        // screen.
+        // screen; the timer stops so that no time-out revive opens over it.
         GameManager._instance.mlist_Cars[StaticVariables._iSelectedCar].GetComponent<Rigidbody>().isKinematic = true;
+        TimerScript.myScript.TimerCanRun = false;
 
         // The car and AI vehicles are already stopped above, but rewards, music and the complete
         // screen run only from GamePlay, so a second call or a call during pause or revive does
@@ -448,6 +449,7 @@ public class InGameUIHandler : MonoBehaviour
             LevelInfo.instance.AIVechicles[i].gameObject.SetActive(false);
         }
         GameManager._instance.mlist_Cars[StaticVariables._iSelectedCar].GetComponent<Rigidbody>().isKinematic = true;
+        TimerScript.myScript.TimerCanRun = false;
         // Failures are counted across levels in StaticVariables; every third one shows the
         // unlock-all offer and resets the count to 0.
         StaticVariables._iLevelFaildCount +=1;
