@@ -20,17 +20,14 @@ namespace UnityEngine
         static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
         public static int GetInt(string key, int defaultValue = 0) { return prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
         public static void SetInt(string key, int value) { prefs[key] = value; }
-        public static float GetFloat(string key, float defaultValue = 0) { return prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-        public static void SetFloat(string key, float value) { prefs[key] = value; }
         public static string GetString(string key, string defaultValue = "") { return prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static void SetString(string key, string value) { prefs[key] = value; }
         public static bool HasKey(string key) { return prefs.ContainsKey(key); }
-        public static void DeleteKey(string key) { prefs.Remove(key); }
         public static void DeleteAll() { prefs.Clear(); }
         public static void Save() { }
     }
 
-    public enum KeyCode { None, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }
+    public enum KeyCode { None, UpArrow, DownArrow, LeftArrow, RightArrow, M }
 
     public static class Input
     {
@@ -47,8 +44,7 @@ namespace UnityEngine
 
         public static bool GetKey(string name) { return down.Contains(name) || held.ContainsKey(name); }
         public static bool GetKey(KeyCode key) { return GetKey(Name(key)); }
-        public static bool GetKeyDown(string name) { return down.Contains(name); }
-        public static bool GetKeyDown(KeyCode key) { return GetKeyDown(Name(key)); }
+        public static bool GetKeyDown(KeyCode key) { return down.Contains(Name(key)); }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 
         internal static void Press(string key, float seconds)
@@ -209,7 +205,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
     }
 }

@@ -132,11 +132,6 @@ namespace UnityEngine
         {
             return FindGameObjectsWithTag(tag).FirstOrDefault();
         }
-
-        public static GameObject Find(string name)
-        {
-            return EngineHost.objects.FirstOrDefault(g => g && g.activeInHierarchy && g.name == name);
-        }
     }
 
     public class Component : Object
@@ -184,7 +179,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { EngineHost.invokes.RemoveAll(i => i.owner == this); }
         public void CancelInvoke(string methodName) { EngineHost.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-        public bool IsInvoking(string methodName) { return EngineHost.invokes.Any(i => i.owner == this && i.method == methodName); }
 
         public static void print(object message) { Debug.Log(message); }
     }
