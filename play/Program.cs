@@ -34,7 +34,8 @@ public static class Program
                 case "press": EngineHost.Press(w[1]); break;
                 case "hold": EngineHost.Hold(w[1], Number(w[2])); break;
                 case "tap": EngineHost.Tap(Number(w[1]), Number(w[2])); break;
-                case "show": Console.WriteLine(Show()); break;
+                case "show": Console.WriteLine(w.Length > 1 ? Show(w[1]) : Show()); break;
+                case "net": Application.internetReachability = w[1] == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; break;
                 default: Console.WriteLine("! unknown command: " + w[0]); break;
             }
         }
@@ -82,5 +83,20 @@ public static class Program
         lines.AddRange(EngineHost.Gui.Select(s => "gui: " + s));
         lines.AddRange(live.Where(g => g.GetComponent<Collider>()).Select(g => g.name + " at " + g.transform.position));
         return string.Join("\n", lines);
+    }
+
+    /// <summary>Each active object of that name: where it stands, how it turns, its image and text.</summary>
+    public static string Show(string name)
+    {
+        var lines = EngineHost.Objects.Where(g => g.activeInHierarchy && g.name == name).Select(g =>
+        {
+            string line = name + " at " + g.transform.position + " rot " + g.transform.eulerAngles;
+            Image i = g.GetComponent<Image>();
+            Text t = g.GetComponent<Text>();
+            if (i) line += " image " + (i.enabled ? "on" : "off");
+            if (t) line += " text " + t.text.Replace("\n", " ");
+            return line;
+        }).ToList();
+        return lines.Count > 0 ? string.Join("\n", lines) : "! no active object named " + name;
     }
 }

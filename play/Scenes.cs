@@ -220,8 +220,8 @@ public static class Scenes
             um.Cars[i] = car;
         }
         um.CarNames = new[] { "City Hatch", "Video Coupe", "Sedan", "Pickup", "Van", "Sports", "Jeep", "Limousine", "Muscle", "Super" };
-        um.CarPrices = new[] { 0, 0, 1000, 4000, 6000, 8000, 10000, 15000, 20000, 30000 };
-        um.CarPriceGems = new[] { 0, 0, 0, 10, 15, 20, 25, 30, 40, 50 };
+        um.CarPrices = new[] { 0, 500, 1000, 4000, 6000, 8000, 10000, 15000, 20000, 30000 };
+        um.CarPriceGems = new[] { 0, 5, 0, 10, 15, 20, 25, 30, 40, 50 };
         um.CarVideosCount = "0300000000";
         um.Btn_Play = Btn("Btn_Play", garage);
         um.BtnBuyParent = Obj("BtnBuyParent", garage);

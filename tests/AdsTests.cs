@@ -20,8 +20,8 @@ public class AdsTests
     static void OfflineMenu()
     {
         Play.Fresh();
-        Application.internetReachability = NetworkReachability.NotReachable;
         EngineHost.LoadScene(Scenes.Menu);
+        Play.Do("net off");
         Play.Wait(2);
         MyAdsReadXML.myScript.Is_AdRotationVideo = false;
     }
@@ -77,12 +77,14 @@ public class AdsTests
     public void With_no_interstitial_ready_a_ready_video_offers_the_2x_popup(bool online)
     {
         OfflineMenu();
-        if (online) Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        if (online) Play.Do("net on");
         Play.Wait(30);
         Play.Do("call MenuHandler Menu_Action garage");
         Play.Wait(0.5f);
         Assert.Empty(AdsShown());
         Assert.Equal(online, Play.Shown("PopUp2XLCReward"));
+        Play.Do("call PopUpHandler PopUp2XLCReward_Out");
+        Assert.False(Play.Shown("PopUp2XLCReward"));
     }
 
     // ---- 26. Reward videos
@@ -144,18 +146,19 @@ public class AdsTests
     // ---- 28. Rate and share
 
     [Theory]
-    [InlineData(5, "RatePopUp", "Rate_Success", 1500)]
-    [InlineData(3, "SharePopUp", "Share_Success", 1100)]
-    public void Rate_and_share_prompts_come_once_at_their_levels_and_reward(int level, string popup, string success, int coins)
+    [InlineData(5, "RatePopUp", "Rate", 1500)]
+    [InlineData(3, "SharePopUp", "Share", 1100)]
+    public void Rate_and_share_prompts_come_once_at_their_levels_and_reward(int level, string popup, string action, int coins)
     {
         Play.Level(level);
         foreach (int z in new[] { 10, 20, 30 }) Play.Drive(0, z);   // the coin level's coins
         Play.Drive(10, 40, 4);                                      // parked: complete, ad delay still running
         Assert.True(Play.Shown(popup));
-        Play.Do("call MyAdsManager " + success);
+        Play.Do("call MyAdsManager " + action + "_Success");
         Play.Wait(2.5f);
         Assert.Equal("$ " + coins, Play.Text("CoinsLC"));
-        Play.Obj(popup).SetActive(false);
+        Play.Do("call RateSharePopUpHandler " + action + "_Out");
+        Assert.False(Play.Shown(popup));
         Play.Do("call InGameUIHandler OnBtnClick Btn_Retry");        // asks again at the same level
         Play.Wait(1);
         Assert.False(Play.Shown(popup));
@@ -164,24 +167,25 @@ public class AdsTests
     // ---- 29. Promo codes
 
     [Fact]
-    public void Promo_code_rewards_once_and_a_wrong_one_is_refused()
+    public void Promo_code_rewards_once_in_any_case_and_a_wrong_one_is_refused()
     {
         Play.Menu();
-        Play.Do("call MyAdsManager CheckFor_PromoCode gift1000");
-        Assert.Equal("$ 1000", Play.Text("TotalCoins"));
-        Assert.Equal("1000 Coins are added Successfully", ToastMessage.LastToast);
-        Play.Do("call MyAdsManager CheckFor_PromoCode gift1000");
-        Assert.Equal("PromoCode Used Already", ToastMessage.LastToast);
+        Play.Do("call MyAdsManager CheckFor_PromoCode park100");
+        Assert.Equal("$ 100", Play.Text("TotalCoins"));
+        Assert.Equal("100 Coins are added Successfully", ToastMessage.LastToast);
+        EngineHost.Log.Clear();
+        Play.Do("call MyAdsManager CheckFor_PromoCode PARK100");
+        Assert.Equal(new[] { "Toast: PromoCode Used Already" }, EngineHost.Log.Where(l => l.StartsWith("Toast")));
         Play.Do("call MyAdsManager CheckFor_PromoCode park1000");
         Assert.Equal("PromoCode Entered Incorrect", ToastMessage.LastToast);
-        Assert.Equal(1000, Coins);
+        Assert.Equal(100, Coins);
     }
 
     // ---- 30. Discounts, leaderboard, achievements, update, links, share, prices
 
     [Theory]
-    [InlineData(false, false, "Call Discount 50%")]
-    [InlineData(true, false, "Call Discount 75%")]
+    [InlineData(false, false, "Discount50")]
+    [InlineData(true, false, "Discount70")]
     [InlineData(false, true, null)]
     public void Garage_offers_the_discount_until_an_unlock_is_bought(bool discount75, bool bought, string offer)
     {
@@ -190,7 +194,7 @@ public class AdsTests
         IAPManager.TestPays = true;
         if (bought) Play.Do("call BtnAct_AdsRelated BtnAct_CallIAPBuy 1");
         Play.Do("call MenuHandler Menu_Action garage");
-        Assert.Equal(offer, EngineHost.Log.FirstOrDefault(l => l.StartsWith("Call Discount"))?.Substring(0, 17));
+        Assert.Equal(offer, new[] { "Discount50", "Discount70" }.SingleOrDefault(Play.Shown));
     }
 
     [Fact]
@@ -254,7 +258,7 @@ public class AdsTests
     public void Price_label_shows_the_store_price_when_online(bool online, string text)
     {
         Play.Menu();
-        if (!online) Application.internetReachability = NetworkReachability.NotReachable;
+        if (!online) Play.Do("net off");
         var label = new GameObject("Price").AddComponent<Text>();
         Ads.Get_IAPText(label, 1);
         Assert.Equal(text, label.text);
@@ -273,6 +277,8 @@ public class AdsTests
         Play.Wait(1);
         Assert.Empty(EngineHost.Gui);
         Assert.Equal(-15, walker1.position.z, 0);
+        Assert.Equal("Walker1 at (-40.00, 0.00, -15.00) rot (-0.00, 0.00, 0.00)", Program.Show("Walker1"));
+        Assert.Equal("! no active object named Walker9", Program.Show("Walker9"));
 
         Play.Do("hold right 2");
         Play.Wait(2);
@@ -304,12 +310,15 @@ public class AdsTests
     }
 
     [Fact]
-    public void Blast_pad_pushes_what_stands_near_when_the_car_enters()
+    public void Blast_pad_pushes_what_stands_near_when_the_car_enters_and_it_falls_back()
     {
         Play.Level(1);
-        Play.Drive(-50, 30, 1);
-        Assert.True(Play.Obj("Crate").transform.position.y > 1);
+        Play.Drive(-50, 30, 0.5f);
+        Assert.True(Play.Obj("PlayerCar").transform.position.y > 1);
         Assert.False(Play.Obj("Pedestrian").GetComponent<UnityEngine.AI.NavMeshAgent>().enabled);
+        Play.Wait(3);
+        Assert.Equal(0, Play.Obj("PlayerCar").transform.position.y);
+        Assert.Equal(0, Play.Obj("Crate").transform.position.y);
     }
 
     [Fact]

@@ -120,6 +120,8 @@ public class LevelTests
         Assert.True(Play.Shown("PassengerDropped"));
         Play.Drive(10, 40, 2);
         Assert.True(Play.Shown("LevelComplete"));
+        Play.Wait(1);
+        Assert.Matches("^00:[0-5][0-9]$", Play.Text("LevelTime"));
     }
 
     [Fact]
@@ -167,6 +169,8 @@ public class LevelTests
         Assert.Equal("00:49", Play.Text("Text_Timer"));
         Play.Drive(10, 40, 2);
         Assert.True(Play.Shown("LevelComplete"));
+        Play.Wait(1);
+        Assert.Matches("^00:[0-5][0-9]$", Play.Text("LevelTime"));
     }
 
     // ---- Jobs 18 to 20: timer, collisions, revive

@@ -225,11 +225,13 @@ public class MenuTests
         Assert.Equal(2, StaticVariables._iSelectedCar);
     }
 
-    [Fact]
-    public void Tapping_an_unaffordable_car_offers_the_purchase_which_goes_unpaid()
+    [Theory]
+    [InlineData(999, 2)]
+    [InlineData(0, 1)]
+    public void Tapping_an_unaffordable_car_offers_the_purchase_which_goes_unpaid(int coins, int car)
     {
-        Menu(999, 0);
-        Garage(2);
+        Menu(coins, 0);
+        Garage(car);
         Tap();
         Assert.True(Play.Logged("Purchase failed : not paid : com.example.carparking.unlockallcars"));
         Assert.False(Play.Shown("UnlockCarPage"));

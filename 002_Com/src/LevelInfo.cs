@@ -98,12 +98,14 @@ public class LevelInfo : MonoBehaviour
         InGameUIHandler._instance.DistanceParent.gameObject.SetActive(true);
         TimerScript.myScript.TimerCanRun = true;
         TimerScript.myScript.TimeInSec = LevelTime;
+        TimerScript.myScript.TempTargetTime = TimerScript.myScript.TimeInSec;
     }
 
     public void PassengerType()
     {
         TimerScript.myScript.TimerCanRun = true;
         TimerScript.myScript.TimeInSec = LevelTime;
+        TimerScript.myScript.TempTargetTime = TimerScript.myScript.TimeInSec;
         InGameUIHandler._instance.PsngrLvlTypeMsg.gameObject.SetActive(true);
         Destroy(InGameUIHandler._instance.PsngrLvlTypeMsg.gameObject, 1.5f);
     }

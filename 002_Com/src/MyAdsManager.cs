@@ -1395,6 +1395,9 @@ public class MyAdsManager : MonoBehaviour {
 		if (MyAdsReadXML.myScript.Is_Discount50 && !MyAdsReadXML.myScript.Is_Discount75) 
 		{
 			MyDebug.Log ("Call Discount 50% Is Here : PopUpText : "+MyAdsReadXML.myScript.Text_Discount50);
+			if (MenuHandler._instance) {
+				MenuHandler._instance.Discount50.SetActive (true);
+			}
 
 		} 
 		else 
@@ -1414,6 +1417,9 @@ public class MyAdsManager : MonoBehaviour {
 		if (MyAdsReadXML.myScript.Is_Discount75) 
 		{
 			MyDebug.Log ("Call Discount 75% Is Here: PopUpText : "+MyAdsReadXML.myScript.Text_Discount75);
+			if (MenuHandler._instance) {
+				MenuHandler._instance.Discount70.SetActive (true);
+			}
 		} 
 
 	}
@@ -1579,8 +1585,9 @@ public class MyAdsManager : MonoBehaviour {
 			// Promocodes.
 			if (_promocode.ToLower () == MyAdsReadXML.myScript.Promocodes [i]) {
 
-				// Redemption is recorded per code under "PROMOCODE" plus the input as typed, so
+				// Redemption is recorded per code under "PROMOCODE" plus the matched code, so
 				// each code rewards once per device.
+				_promocode = MyAdsReadXML.myScript.Promocodes [i];
 				if(!PlayerPrefs.HasKey("PROMOCODE"+_promocode))
 				{
 
@@ -1595,10 +1602,9 @@ public class MyAdsManager : MonoBehaviour {
 				}
 				else
 				{
-					// An already-used code does not return, so the loop goes on to compare the
-					// remaining codes.
 					MyDebug.Log ("PromoCode Used Already");
 					ToastMessage.showToast ("PromoCode Used Already");
+					return;
 				}
 
 

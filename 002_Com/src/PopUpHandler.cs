@@ -27,6 +27,11 @@ public class PopUpHandler : MonoBehaviour
         PopUp2XLCReward.SetActive(true);
     }
 
+    public void PopUp2XLCReward_Out()
+    {
+        PopUp2XLCReward.SetActive(false);
+    }
+
     /// <summary>
     /// Grants the level-complete coin reward once more (level x 200, as InGameUIHandler gives)
     /// and hides the popup.

@@ -25,4 +25,14 @@ public class RateSharePopUpHandler : MonoBehaviour
         Debug.Log("---- Share PopUp In");
         SharePopUp.SetActive(true);
     }
+
+    public void Rate_Out()
+    {
+        RatePopUp.SetActive(false);
+    }
+
+    public void Share_Out()
+    {
+        SharePopUp.SetActive(false);
+    }
 }

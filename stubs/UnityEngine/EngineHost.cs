@@ -30,8 +30,6 @@ namespace UnityEngine
         public static Action<string> LogWriter = Console.WriteLine;
         /// <summary>The latest log lines, for a host or a test to read.</summary>
         public static readonly List<string> Log = new List<string>();
-        /// <summary>Exceptions thrown by scripts; as in the engine they are logged and play goes on.</summary>
-        public static readonly List<Exception> Errors = new List<Exception>();
         /// <summary>What GUI.Box and GUI.Label drew in the last frame.</summary>
         public static readonly List<string> Gui = new List<string>();
         public static string ActiveScene { get; private set; }
@@ -84,7 +82,7 @@ namespace UnityEngine
             foreach (GameObject go in objects.ToArray()) Kill(go);
             Sweep();
             objects.Clear(); coroutines.Clear(); invokes.Clear(); pendingStart.Clear(); destroys.Clear();
-            contacts.Clear(); Log.Clear(); Errors.Clear(); Gui.Clear();
+            contacts.Clear(); Log.Clear(); Gui.Clear();
             pendingScene = null; ActiveScene = null;
             Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
             AudioListener.pause = false;
@@ -224,10 +222,18 @@ namespace UnityEngine
             }
         }
 
+        // A body above the ground falls under gravity and stops where it lands, on the ground at y = 0.
         static void RunPhysics()
         {
             foreach (Rigidbody rb in Physics.Live().Select(c => c.attachedRigidbody).Where(r => r && !r.isKinematic).Distinct().ToArray())
-                if (rb.velocity.sqrMagnitude > 0) rb.transform.position = rb.transform.position + rb.velocity * Time.deltaTime;
+            {
+                Vector3 p = rb.transform.position;
+                if (p.y > 0 || rb.velocity.y > 0) rb.velocity = rb.velocity + new Vector3(0, -9.81f * Time.deltaTime, 0);
+                if (rb.velocity.sqrMagnitude == 0) continue;
+                p = p + rb.velocity * Time.deltaTime;
+                if (p.y < 0 && rb.velocity.y < 0) { p.y = 0; rb.velocity = Vector3.zero; }
+                rb.transform.position = p;
+            }
 
             Collider[] live = Physics.Live().ToArray();
             var now = new Dictionary<(Collider, Collider), bool>();
@@ -326,9 +332,9 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Report(e.InnerException); return null; }
         }
 
+        // An exception thrown by a script is logged and play goes on, as in the engine.
         static void Report(Exception e)
         {
-            Errors.Add(e);
             Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
         }
 

@@ -154,7 +154,6 @@ namespace UnityEngine
         public void SetInteger(string name, int value) { ints[name] = value; }
         public int GetInteger(string name) { return ints.TryGetValue(name, out int v) ? v : 0; }
         public void SetFloat(string name, float value) { floats[name] = value; }
-        public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0; }
     }
 
     public class ParticleSystem : Component
@@ -234,9 +233,7 @@ namespace UnityEngine.UI
 
     public class Button : Behaviour
     {
-        public class ButtonClickedEvent : Events.UnityEvent { }
         public bool interactable = true;
-        public ButtonClickedEvent onClick = new ButtonClickedEvent();
     }
 }
 
