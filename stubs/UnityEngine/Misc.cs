@@ -150,10 +150,10 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         public void SetInteger(string name, int value) { ints[name] = value; }
         public int GetInteger(string name) { return ints.TryGetValue(name, out int v) ? v : 0; }
-        public void SetFloat(string name, float value) { floats[name] = value; }
+        // Nothing reads a float parameter back, and no animation is drawn.
+        public void SetFloat(string name, float value) { }
     }
 
     public class ParticleSystem : Component
