@@ -55,6 +55,12 @@ public class AdsTests
     [Fact]
     public void Rotation_shows_first_the_network_each_request_chose()
     {
+        Play.Fresh();
+        EngineHost.LoadScene(Scenes.Menu);
+        MyAdsReadXML.myScript.Is_AdRotationInterstital = true;   // the menu's ad, before any request
+        Play.Wait(2);
+        Assert.Single(AdsShown());
+
         Play.Level(1);
         MyAdsReadXML.myScript.Is_AdRotationInterstital = true;   // before the level's delayed request
         EngineHost.Log.Clear();
@@ -114,7 +120,7 @@ public class AdsTests
     // ---- 27. Banner
 
     [Fact]
-    public void Banner_shows_hides_and_comes_back_at_the_refresh()
+    public void Banner_shows_hides_and_shows_again_at_once()
     {
         Play.Menu();
         var admob = GoogleMobileAdsDemoScript.myScript;
@@ -123,7 +129,7 @@ public class AdsTests
         Play.Do("call MyAdsManager ShowBannerAd false");
         Assert.Null(admob.bannerView);
         Play.Do("call MyAdsManager ShowBannerAd true");
-        Assert.Null(admob.bannerView);
+        Assert.NotNull(admob.bannerView);
         Play.Wait(31);
         Assert.NotNull(admob.bannerView);
     }

@@ -67,10 +67,18 @@ public class LevelTests
     [InlineData("tilt", false, false, -900)]
     public void Level_controls_are_laid_out_by_the_scheme_chosen_in_settings(string scheme, bool buttons, bool wheel, float brakeX)
     {
-        From(() => Play.Do("call ControllsHandler SelectedControlls " + scheme), 2);
+        From(() => Play.Do("call ControllsHandler SelectedControlls tilt"), 2);   // a tilt race first
+        Ui("Btn_Pause");
+        Ui("Btn_Home");
+        Play.Wait(2);
+        Play.Do("call ControllsHandler SelectedControlls " + scheme);
+        Play.Do("call LevelSelectionHandler SelectLevel 2");
+        Play.Wait(0.5f);
 
         Assert.Equal(buttons, Play.Shown("ButtonControlls1") && Play.Shown("ButtonControlls2"));
         Assert.Equal(wheel, Play.Shown("SteeringControlls"));
+        Assert.Equal(wheel, RCC_Settings.Instance.useSteeringWheelForSteering);
+        Assert.Equal(scheme == "tilt", RCC_Settings.Instance.useAccelerometerForSteering);
         Assert.Equal(brakeX, Play.Obj("Brake").GetComponent<RectTransform>().anchoredPosition.x);
     }
 
@@ -97,7 +105,10 @@ public class LevelTests
         Assert.True(Play.Shown("CheckPoint2_1"));
         Assert.False(Play.Shown("LevelComplete"));
 
+        Play.NoMusic();
         Play.Drive(0, 50);
+        Play.Drive(-10, 40, 3);                                  // CheckPoint2_2 skipped
+        Assert.False(Play.Shown("LevelComplete"));
         Play.Drive(0, 60);
         Play.Drive(-10, 40, 3);
         Assert.True(Play.Shown("LevelComplete"));
@@ -282,7 +293,9 @@ public class LevelTests
         for (int fail = 1; fail <= 3; fail++)
         {
             if (fail > 1) { Ui("Btn_Retry"); Play.Wait(0.5f); }
-            Play.Drive(20, 0, 1.5f);
+            Play.Drive(20, 0, 0.1f);
+            Play.Do("call InGameUIHandler Call_LF");            // a second contact: nothing more
+            Play.Wait(1.5f);
             Assert.True(Play.Shown("LevelFail"));
             Assert.Equal("100", Play.Text("LevelScoreLF"));
             Assert.Equal((fail * 100).ToString(), Play.Text("TotalScoreLF"));

@@ -228,12 +228,13 @@ public class MenuTests
     [Theory]
     [InlineData(999, 2)]
     [InlineData(0, 1)]
+    [InlineData(0, 9)]
     public void Tapping_an_unaffordable_car_offers_the_purchase_which_goes_unpaid(int coins, int car)
     {
         Menu(coins, 0);
         Garage(car);
         Tap();
-        Assert.True(Play.Logged("Purchase failed : not paid : com.example.carparking.unlockallcars"));
+        Assert.Single(EngineHost.Log, l => l.Contains("Purchase failed : not paid : com.example.carparking.unlockallcars"));
         Assert.False(Play.Shown("UnlockCarPage"));
         Assert.Equal("1000000000", Cars());
         Assert.True(Play.Shown("GaragePage"));
@@ -277,6 +278,7 @@ public class MenuTests
     public void Play_opens_level_select_listing_done_current_and_locked_levels()
     {
         Menu(levels: 3);
+        Play.NoMusic();
         Play.Do("call UpgradeManager BtnAct_Play");
         Play.Wait(0.3f);
         Assert.True(Play.Shown("LevelSelectPage"));
@@ -297,6 +299,7 @@ public class MenuTests
     public void Choosing_an_unlocked_level_loads_the_loading_scene_then_the_level()
     {
         Menu(levels: 2);
+        Play.NoMusic();
         Play.Do("call LevelSelectionHandler SelectLevel 2");
         Play.Wait(0.5f);
         Assert.True(Play.Logged("---- Loading Scene : FinalSet_Levels"));
@@ -475,7 +478,11 @@ public class MenuTests
         Play.Do("call UIHandler BtnAct_Left");
         Assert.True(On("Left_Off") && !On("Left_On"));
         Assert.True(Alpha("RightControllsTxt") > Alpha("LeftControllsTxt"));
+        Assert.Equal("right", StaticVariables._iSelectedControllsPosition);
         Assert.NotEqual(first, StaticVariables._iSelectedControllsPosition);
+        EngineHost.LoadScene(Scenes.TabMenu);                    // reopened: the same side
+        Assert.True(On("Left_Off") && !On("Left_On"));
+        Assert.Equal("right", StaticVariables._iSelectedControllsPosition);
     }
 
     [Fact]

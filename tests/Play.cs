@@ -40,6 +40,9 @@ public static class Play
         Wait(0.5f);
     }
 
+    /// <summary>The music manager gone, as in a scene that has none.</summary>
+    public static void NoMusic() { Object.Destroy(MusicManager.myScript.gameObject); MusicManager.myScript = null; Wait(0.1f); }
+
     public static void Do(string command) { Program.Run(command); }
     public static void Wait(float seconds) { EngineHost.Run(seconds); }
     public static void Drive(float x, float z, float wait = 0.3f) { Do("move PlayerCar " + x + " 0 " + z); Wait(wait); }

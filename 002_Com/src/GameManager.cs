@@ -280,6 +280,7 @@ public class GameManager : MonoBehaviour
         else
         {
             StaticVariables._iSelectedLevel = _iLevelNum;
+            scr_LevelInfo = mlist_Levels[StaticVariables._iSelectedLevel - 1];
             mlist_Levels[StaticVariables._iSelectedLevel - 1].gameObject.SetActive(true);
         }
         

@@ -194,9 +194,8 @@ public class InGameUIHandler : MonoBehaviour
     {
         if (name == "buttons")
         {
-            // Buttons mode does not touch useAccelerometerForSteering, so it keeps whatever value
-            // it had before.
-            RCC_Settings.Instance.useSteeringWheelForSteering = true;
+            RCC_Settings.Instance.useSteeringWheelForSteering = false;
+            RCC_Settings.Instance.useAccelerometerForSteering = false;
             SteeringControlls.gameObject.SetActive(false);
             ButtonControlls1.gameObject.SetActive(true);
             ButtonControlls2.gameObject.SetActive(true);
@@ -450,6 +449,12 @@ public class InGameUIHandler : MonoBehaviour
         }
         GameManager._instance.mlist_Cars[StaticVariables._iSelectedCar].GetComponent<Rigidbody>().isKinematic = true;
         TimerScript.myScript.TimerCanRun = false;
+        // The count, rewards and fail screen run only from GamePlay or Revive, so a second call
+        // while the fail screen shows does nothing more.
+        if (GameManager._instance.m_GameState != GameManager.e_GameState.GamePlay && GameManager._instance.m_GameState != GameManager.e_GameState.Revive)
+        {
+            return;
+        }
         // Failures are counted across levels in StaticVariables; every third one shows the
         // unlock-all offer and resets the count to 0.
         StaticVariables._iLevelFaildCount +=1;
@@ -568,8 +573,8 @@ public class InGameUIHandler : MonoBehaviour
 
         mg_IngameCanvas.gameObject.SetActive(false);
         mg_PlayArea.gameObject.SetActive(false);
-        // The Revive state must be set here, because Call_LF returns early when it finds GamePlay
-        // or Revive.
+        // The Revive state must be set here, because Call_LF goes on only from GamePlay or
+        // Revive.
         GameManager._instance.m_GameState = GameManager.e_GameState.Revive;
         Revive.Call_TweenIn();
 
@@ -697,7 +702,9 @@ public class InGameUIHandler : MonoBehaviour
             iTween.ScaleFrom(ParkingInfo.gameObject, iTween.Hash("scale", Vector3.zero,
                 "time", 0.5f, "EaseType", iTween.EaseType.spring));
 
-            // Hides the message after 2 seconds, but only if it was shown by this method.
+            // Hides the message after 2 seconds, but only if it was shown by this method; a hide
+            // queued for an earlier message is dropped so each message stays its 2 seconds.
+            CancelInvoke("DisableParkingInfo");
             Invoke("DisableParkingInfo", 2);
         }
     }

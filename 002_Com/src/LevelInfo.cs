@@ -210,8 +210,9 @@ public class LevelInfo : MonoBehaviour
     
     public void Check_LC()
     {
-        // The latch keeps repeated calls from counting one parking twice.
-        if (!_isLCChecked)
+        // The latch keeps repeated calls from counting one parking twice; CanPark keeps a slot
+        // from counting before its checkpoints are done.
+        if (!_isLCChecked && CanPark())
         {
             Debug.Log("---- LC Checking");
             _isLCChecked = true;
@@ -273,13 +274,17 @@ public class LevelInfo : MonoBehaviour
 
     bool _iscanPark;
     /// <summary>
-    /// Once true, this stays true; nothing in this class sets it back to false.
+    /// True only while the current slot has no checkpoints left.
     /// </summary>
     public bool CanPark()
     {
         if (m_SlotInfo[_iCurrentSlot].mlist_CheckPoints.Count == 0)
         {
             _iscanPark = true;
+        }
+        else
+        {
+            _iscanPark = false;
         }
         return _iscanPark;          
     }

@@ -50,7 +50,8 @@ public class LevelSelectionHandler : MonoBehaviour
             MusicManager.myScript.StopAll();
         }
 
-        SoundManager.myScript.PlaySound(MusicManager.myScript.Sound_InGameBG);
+        if (SoundManager.myScript != null && MusicManager.myScript != null)
+            SoundManager.myScript.PlaySound(MusicManager.myScript.Sound_InGameBG);
         
 
         if (_val <= StaticVariables._iUnlockedLevels)

@@ -154,7 +154,7 @@ public class MenuHandler : MonoBehaviour
         WelcomeBonus.gameObject.SetActive(false);
         // Flat 1000-coin grant: 250 saved coins become 1250.
         StaticVariables._iTotalCoins = StaticVariables._iTotalCoins + 1000;
-        TotalCoins.text = "$" + StaticVariables._iTotalCoins.ToString();
+        TotalCoins.text = "$ " + StaticVariables._iTotalCoins.ToString();
         // Stored as 1 in PlayerPrefs, so it persists across launches.
         StaticVariables._iWelcomeBonus = 1;
         MenuObjIn();
@@ -242,7 +242,8 @@ public class MenuHandler : MonoBehaviour
 				if (SoundManager.myScript != null)
                 {
 					SoundManager.myScript.PlaySound(SoundManager.myScript.Sound_Button);
-					MusicManager.myScript.PlaySound (MusicManager.myScript.Sound_Menu);
+					if (MusicManager.myScript != null)
+						MusicManager.myScript.PlaySound (MusicManager.myScript.Sound_Menu);
                 }
 				StartCoroutine(UIAnimationHandler.Instance.Enable_UIAnimation(1));
 				PreviousValue = 1;

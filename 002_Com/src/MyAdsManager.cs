@@ -487,12 +487,12 @@ public class MyAdsManager : MonoBehaviour {
 				// LC and LF add their own extra delay from MyAdsReadXML on top of the caller's
 				// delay.
 				Invoke ("ShowInterstitial", _delay + MyAdsReadXML.AdDelay_LC);
+			}
 
-				// Level 0 is not reported to analytics.
-				if(_levelNo != 0)
-				{
-					FabricEvents(TrackingEvents.ReachedLevel, _levelNo);
-				}
+			// Level 0 is not reported to analytics.
+			if(_levelNo != 0)
+			{
+				FabricEvents(TrackingEvents.ReachedLevel, _levelNo);
 			}
 			Request_RewardVideo ();
 			break;
@@ -527,9 +527,9 @@ public class MyAdsManager : MonoBehaviour {
 			{
 				if(MyAdsReadXML.myScript.Is_AdRotationInterstital)
 				{
-					// Uses the index chosen by the most recent rotation request; it is not
-					// advanced here.
-					Interstital_ShowCalls (MyAdsReadXML.myScript.AdRotaionOrder_Interstitial[InterstitialCount]);
+					// Uses the index chosen by the most recent rotation request, or the first
+					// before any request; it is not advanced here.
+					Interstital_ShowCalls (MyAdsReadXML.myScript.AdRotaionOrder_Interstitial[Mathf.Max (InterstitialCount, 0)]);
 
 				}
 				else
@@ -939,8 +939,8 @@ public class MyAdsManager : MonoBehaviour {
 		{
 			
 			// After a request, further requests are blocked until CheckBannerRefreshRate runs
-			// AdBannerRefreshRate seconds later. With auto refresh on, that starts a new request,
-			// giving a repeating cycle.
+			// AdBannerRefreshRate seconds later or the banner is hidden. With auto refresh on, that
+			// starts a new request, giving a repeating cycle.
 			if (IsBannerCanShow) {
 				GoogleMobileAdsDemoScript.myScript.RequestBanner (BannerAdSizeSel, BannerAdPosition);
 				IsBannerCanShow = false;
@@ -952,8 +952,10 @@ public class MyAdsManager : MonoBehaviour {
 		}
 		else
 		{
-			// Hiding destroys the view but does not cancel the pending refresh Invoke, so auto
-			// refresh can show the banner again.
+			// Hiding destroys the view and cancels the pending refresh, so the banner stays hidden
+			// and the next show requests at once.
+			CancelInvoke ("CheckBannerRefreshRate");
+			IsBannerCanShow = true;
 			if (GoogleMobileAdsDemoScript.myScript.bannerView != null) {
 				
 				GoogleMobileAdsDemoScript.myScript.bannerView.Destroy ();

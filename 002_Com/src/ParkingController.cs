@@ -30,7 +30,7 @@ public class ParkingController : MonoBehaviour
 
         if (other.gameObject.tag.Contains("CheckPoints"))
         {
-            if (SoundManager.myScript != null)
+            if (MusicManager.myScript != null)
             {
                 MusicManager.myScript.PlaySound(MusicManager.myScript.Sound_Collect);
             }
@@ -47,7 +47,7 @@ public class ParkingController : MonoBehaviour
 
         if (other.gameObject.tag.Contains("Coin"))
         {
-            if (SoundManager.myScript != null)
+            if (MusicManager.myScript != null)
             {
                 MusicManager.myScript.PlaySound(MusicManager.myScript.Sound_Collect);
             }

@@ -68,9 +68,8 @@ public class TimerScript : MonoBehaviour
 
             min = Mathf.CeilToInt(TimeInSec) / 60;
             Sec = Mathf.CeilToInt(TimeInSec) % 60;
-            // The two lowest digits of the rounded-up milliseconds: 12.3456 s gives 12346, which
-            // gives 46.
-            MilliSec = Mathf.CeilToInt(TimeInSec * 1000) % 100;
+            // The rounded-up hundredths: 12.3456 s gives 1235, which gives 35.
+            MilliSec = Mathf.CeilToInt(TimeInSec * 100) % 100;
 
             Push_TimeText();
         }
@@ -106,7 +105,7 @@ public class TimerScript : MonoBehaviour
 
             min = Mathf.CeilToInt(TimeInSec) / 60;
             Sec = Mathf.CeilToInt(TimeInSec) % 60;
-            MilliSec = Mathf.CeilToInt(TimeInSec * 1000) % 100;
+            MilliSec = Mathf.CeilToInt(TimeInSec * 100) % 100;
 
             Push_TimeText();
     }

@@ -62,7 +62,8 @@ public class UIHandler : MonoBehaviour
         //NOTE: Storing UIHandler Object in Static Field
         myScript = this;
         // Called from Awake so the control-side icons and label alphas match the stored side
-        // before the first frame; note that this call also flips the stored side.
+        // before the first frame; the side is flipped first, as this call flips it back.
+        StaticVariables._iSelectedControllsPosition = StaticVariables._iSelectedControllsPosition == "right" ? "left" : "right";
         BtnAct_Left();
     }
     void Start()
@@ -92,12 +93,12 @@ public class UIHandler : MonoBehaviour
                 ResettingContentImagesOff();
                 ResettingContentImagesOn();
                 ListOfTabButtonsDisable();
-                // The music call sits inside the SoundManager check, so MusicManager is assumed
-                // present whenever SoundManager is.
+                // The music call sits inside the SoundManager check and also needs a MusicManager.
                 if (SoundManager.myScript != null)
                 {
                     SoundManager.myScript.StopAll();
-                    MusicManager.myScript.PlaySound(MusicManager.myScript.Sound_Menu);
+                    if (MusicManager.myScript != null)
+                        MusicManager.myScript.PlaySound(MusicManager.myScript.Sound_Menu);
                 }
             }
             else
@@ -403,12 +404,13 @@ public class UIHandler : MonoBehaviour
     }
     /// <summary>
     /// Despite its name this toggles the control side each call: a stored value of "right" becomes
-    /// "left" and anything else, including null or empty, becomes "right".
+    /// "left" and anything else, including null or empty, becomes "right". The icons and labels
+    /// show the new side.
     /// </summary>
     public void BtnAct_Left()
     {
 
-        if (StaticVariables._iSelectedControllsPosition == "right")
+        if (StaticVariables._iSelectedControllsPosition != "right")
         {
             Debug.Log("value" + StaticVariables._iSelectedControllsPosition);
             ImgLeft_Off.gameObject.SetActive(true);
@@ -418,9 +420,7 @@ public class UIHandler : MonoBehaviour
             RightControllsTxt.gameObject.GetComponent<Text>().color = new Color(LeftControllsTxt.GetComponent<Text>().color.r, LeftControllsTxt.GetComponent<Text>().color.g, LeftControllsTxt.GetComponent<Text>().color.b, 0.8f);
             LeftControllsTxt.gameObject.GetComponent<Text>().color = new Color(LeftControllsTxt.GetComponent<Text>().color.r, LeftControllsTxt.GetComponent<Text>().color.g, LeftControllsTxt.GetComponent<Text>().color.b, 0.5f);
 
-            // The saved value is written after the visuals, so the images show the side that was
-            // stored before this call and the value is the opposite; Awake's call depends on this.
-            StaticVariables._iSelectedControllsPosition = "left";
+            StaticVariables._iSelectedControllsPosition = "right";
         }
         else
         {
@@ -434,7 +434,7 @@ public class UIHandler : MonoBehaviour
             LeftControllsTxt.gameObject.GetComponent<Text>().color = new Color(LeftControllsTxt.GetComponent<Text>().color.r, LeftControllsTxt.GetComponent<Text>().color.g, LeftControllsTxt.GetComponent<Text>().color.b, 0.8f);
             RightControllsTxt.gameObject.GetComponent<Text>().color = new Color(LeftControllsTxt.GetComponent<Text>().color.r, LeftControllsTxt.GetComponent<Text>().color.g, LeftControllsTxt.GetComponent<Text>().color.b, 0.5f);
 
-            StaticVariables._iSelectedControllsPosition = "right";
+            StaticVariables._iSelectedControllsPosition = "left";
         }
     }
     public void BtnAct_Button()
@@ -471,7 +471,8 @@ public class UIHandler : MonoBehaviour
         if (SoundManager.myScript != null)
         {
             SoundManager.myScript.StopAll();
-            MusicManager.myScript.PlaySound(MusicManager.myScript.Sound_Menu);
+            if (MusicManager.myScript != null)
+                MusicManager.myScript.PlaySound(MusicManager.myScript.Sound_Menu);
         }
     }
     public void Home()

@@ -51,9 +51,10 @@ public class UpgradeManager : MonoBehaviour {
         if (SoundManager.myScript != null)
             SoundManager.myScript.PlaySound(SoundManager.myScript.Sound_Button);
 
-        if (MusicManager.myScript != null)
+        if (MusicManager.myScript != null) {
             MusicManager.myScript.StopAll();
-        MusicManager.myScript.PlaySound(MusicManager.myScript.Sound_LS);
+            MusicManager.myScript.PlaySound(MusicManager.myScript.Sound_LS);
+        }
 
         StaticVariables._iSelectedCar = CurrentCarIndex;
 
@@ -61,7 +62,8 @@ public class UpgradeManager : MonoBehaviour {
 
         if (SoundManager.myScript != null) {
             SoundManager.myScript.StopAll();
-            MusicManager.myScript.PlaySound(MusicManager.myScript.Sound_LS);
+            if (MusicManager.myScript != null)
+                MusicManager.myScript.PlaySound(MusicManager.myScript.Sound_LS);
         }
 
         MenuHandler._instance.GameState = MenuHandler.GameStates.LevelSelection;
@@ -311,8 +313,8 @@ public class UpgradeManager : MonoBehaviour {
 
         if (Physics.Raycast(ray, out hit, 100)) {
             print("Hit Name : " + hit.collider.gameObject.name);
-            // A digit from 1 to 11 in the hit name only gates the action. The car acted on is
-            // always CurrentCarIndex.
+            // A digit from 1 to 11 in the hit name only gates the action, once however many match.
+            // The car acted on is always CurrentCarIndex.
             for (int i = 1; i <= 11; i++) {
                 if (hit.collider.gameObject.name.Contains("" + i)) {
                     if (CameraPosition.transform.position.z >= 43) {
@@ -345,6 +347,7 @@ public class UpgradeManager : MonoBehaviour {
                             }
                         }
                     }
+                    break;
                 }
             }
         }

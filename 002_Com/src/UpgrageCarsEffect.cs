@@ -60,10 +60,10 @@ public class UpgrageCarsEffect : MonoBehaviour {
     }
 
     public void Update() {
-        // Once a collision sets LightsCall, this starts LightBlinking on every frame while the
-        // flag stays true.
+        // A collision sets LightsCall; this starts LightBlinking once and clears the flag.
         if (LightsCall) {
             StartCoroutine(LightBlinking());
+            LightsCall = false;
 
         }
     }
